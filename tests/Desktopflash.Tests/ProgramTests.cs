@@ -114,6 +114,21 @@ public class ProgramTests : IDisposable
 		Assert.True(condition());
 	}
 
+	/// <summary>
+	/// Waits until the active window is the saver: it starts at the screen's corner and spans
+	/// most of its width. Its hooks are set before it is shown.
+	/// </summary>
+	static void WaitForSaver(Process saver)
+	{
+		WaitFor(() =>
+		{
+			string[] geometry = Tool("xdotool", "getactivewindow getwindowgeometry --shell").Split('\n');
+			return geometry.Contains("X=0") && geometry.Contains("Y=0") && geometry.Any(line => line.StartsWith("WIDTH=")
+				&& int.Parse(line.Substring(6)) > Screen.PrimaryScreen.Bounds.Width / 2);
+		});
+		Assert.False(saver.HasExited);
+	}
+
 	[Fact]
 	public void SettingsDialogShowsTheDefaultsAndOkWritesThemForTheSaver()
 	{
@@ -196,7 +211,7 @@ public class ProgramTests : IDisposable
 
 			using (Process second = Start("/s"))
 				Assert.True(second.WaitForExit(20000));
-			Thread.Sleep(2000);
+			WaitForSaver(saver);
 			Tool("xdotool", "keydown a sleep 0.1 keyup a mousedown 1 sleep 0.1 mouseup 1");
 			Thread.Sleep(1000);
 			Assert.False(saver.HasExited);
@@ -214,7 +229,7 @@ public class ProgramTests : IDisposable
 		Settings();
 		using (Process saver = Start("/s"))
 		{
-			Thread.Sleep(4000);
+			WaitForSaver(saver);
 			Tool("xdotool", "mousedown 3 sleep 0.1 mouseup 3");
 			Assert.True(saver.WaitForExit(10000));
 		}
