@@ -118,7 +118,7 @@ static XErrorHandler x_begin(void)
 	if (!display)
 		display = XOpenDisplay(NULL);
 	x_failed = 0;
-	return XSetErrorHandler(ignore_error);
+	return display ? XSetErrorHandler(ignore_error) : NULL;
 }
 
 /* Waits for the replies, so that errors are noted, and puts the program's handler back. */
@@ -165,7 +165,7 @@ int GetClientRect(intptr_t hwnd, int *rect)
 /* Moves the child's top-level window (the ancestor right below the root) into the new parent. */
 intptr_t SetParent(intptr_t child, intptr_t parent)
 {
-	Window window = (Window)child, root, up, *children;
+	Window window = (Window)child, root, up = 0, *children;
 	unsigned int n;
 	XErrorHandler previous = x_begin();
 	if (!display)
