@@ -423,7 +423,7 @@ namespace Desktopflash
 		{
 			if (nCode < 0)
 			{
-				return CallNextHookEx(MouseHook, nCode, wParam, lParam);
+				return CallNextHookEx(KeyboardHook, nCode, wParam, lParam);
 			}
 			else
 			{
@@ -437,7 +437,7 @@ namespace Desktopflash
 					}
 				}
 
-				return CallNextHookEx(MouseHook, nCode, wParam, lParam);
+				return CallNextHookEx(KeyboardHook, nCode, wParam, lParam);
 			}
 		}
 
