@@ -97,10 +97,12 @@ namespace Desktopflash
 									f[i-low] = new ScreensaverForm(i, 
 										customSettings, new IntPtr(), f);
 
-								// Application.Run returns only when that form closes. Every form
-								// is created first and shares the array f.
+								// Every form is created first and shares the array f, then each is
+								// shown. Application.Run returns when the first one closes; End
+								// closes them all.
 								foreach(ScreensaverForm sf in f)
-									Application.Run(sf);
+									sf.Show();
+								Application.Run(f[0]);
 							}
 						}
 						// Show Screensaver in sample window

@@ -178,19 +178,24 @@ namespace Desktopflash
 			if (PreviewWindow && FileLocation == @"http://www.vendor.example/desktopmotion/clips/screensaver.php")
 				FileLocation = @"http://www.vendor.example/desktopmotion/clips/screensaver-preview.php";
 			
-			if (!FileLocation.StartsWith(@"http://", true, null) && ! FileLocation.StartsWith(@"file://", true, null))
+			if (!FileLocation.StartsWith(@"http://", true, null) && !FileLocation.StartsWith(@"https://", true, null) && ! FileLocation.StartsWith(@"file://", true, null))
 				FileLocation = @"file://" + FileLocation;
 
-			// A movie is wrapped in generated HTML written to a temp file, which End deletes.
+			// A movie is wrapped in generated HTML written to a temp file, which End deletes. The
+			// first form is built while the shared array is still empty; it writes the file and
+			// every screen's form shows it.
 			if (FileLocation.EndsWith(@".swf", true, null))
 			{
-				string fileText = prepareFlash();
+				if (Savers[0] == null)
+				{
+					string fileText = prepareFlash();
 
-				TmpFile = Path.GetTempFileName();
+					TmpFile = Path.GetTempFileName();
 
-				TextWriter tsw = new StreamWriter(TmpFile);
-				tsw.WriteLine(fileText);
-				tsw.Close();
+					TextWriter tsw = new StreamWriter(TmpFile);
+					tsw.WriteLine(fileText);
+					tsw.Close();
+				}
 
 				IE.IsWebBrowserContextMenuEnabled = false;
 				IE.ScrollBarsEnabled = false;
@@ -208,8 +213,9 @@ namespace Desktopflash
 				IE.Visible = !PreviewWindow || !ShowPreviewImage;
 			}
 
-			// The current volume is kept so End can restore it.
-			if (MuteSound && !PreviewWindow)
+			// The current volume is kept so End can restore it. Only the first form reads it, before
+			// it is muted.
+			if (MuteSound && !PreviewWindow && Savers[0] == null)
 			{
 				OldVolume = AudioMixerHelper.GetVolume();
 				AudioMixerHelper.SetVolume(0);
@@ -467,7 +473,8 @@ namespace Desktopflash
 				this.Bounds = Screen.AllScreens[ScreenNumber].Bounds;
 				TopMost = true;
 
-				if (HideMouse)
+				// Hidden once for all screens, as the mouse hook and End show it once.
+				if (HideMouse && this == Savers[0])
 					Cursor.Hide();
 			}
 

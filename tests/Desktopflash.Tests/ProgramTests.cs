@@ -115,18 +115,43 @@ public class ProgramTests : IDisposable
 	}
 
 	/// <summary>
-	/// Waits until the active window is the saver: it starts at the screen's corner and spans
-	/// most of its width. Its hooks are set before it is shown.
+	/// Whether the window is a saver's: it starts at the screen's corner and spans most of its
+	/// width.
+	/// </summary>
+	static bool IsSaver(string window)
+	{
+		string[] geometry = Tool("xdotool", "getwindowgeometry --shell " + window).Split('\n');
+		return geometry.Contains("X=0") && geometry.Contains("Y=0") && geometry.Any(line => line.StartsWith("WIDTH=")
+			&& int.Parse(line.Substring(6)) > Screen.PrimaryScreen.Bounds.Width / 2);
+	}
+
+	/// <summary>
+	/// Waits until the active window is the saver. Its hooks are set before it is shown.
 	/// </summary>
 	static void WaitForSaver(Process saver)
 	{
-		WaitFor(() =>
-		{
-			string[] geometry = Tool("xdotool", "getactivewindow getwindowgeometry --shell").Split('\n');
-			return geometry.Contains("X=0") && geometry.Contains("Y=0") && geometry.Any(line => line.StartsWith("WIDTH=")
-				&& int.Parse(line.Substring(6)) > Screen.PrimaryScreen.Bounds.Width / 2);
-		});
+		WaitFor(() => IsSaver(Tool("xdotool", "getactivewindow").Trim()));
 		Assert.False(saver.HasExited);
+	}
+
+	/// <summary>
+	/// The windows that the window manager shows and that cover a screen.
+	/// </summary>
+	static int SaverWindows()
+	{
+		string list = Tool("xprop", "-root _NET_CLIENT_LIST");
+		return list.Substring(list.IndexOf('#') + 1).Split(',').Count(window => IsSaver(window.Trim()));
+	}
+
+	/// <summary>
+	/// The page the running saver wrapped its movie in: a temp file that was not there before.
+	/// </summary>
+	static string MoviePage(string[] before)
+	{
+		string page = null;
+		WaitFor(() => (page = Directory.GetFiles(Path.GetTempPath(), "*.tmp").Except(before)
+			.SingleOrDefault(f => File.ReadAllText(f).Contains("<object"))) != null);
+		return page;
 	}
 
 	[Fact]
@@ -204,14 +229,16 @@ public class ProgramTests : IDisposable
 		using (Process saver = Start("/s"))
 		{
 			WaitFor(() => AudioMixerHelper.GetVolume() == 0);
-			string page = Directory.GetFiles(Path.GetTempPath(), "*.tmp").Except(before)
-				.Single(f => File.ReadAllText(f).Contains("<object"));
+			string page = MoviePage(before);
 			Assert.Contains(@"<param name=""movie"" value=""file://" + movie + @""">", File.ReadAllText(page));
 			Assert.Contains(@"width=""100%"" height=""100%""", File.ReadAllText(page));
 
 			using (Process second = Start("/s"))
 				Assert.True(second.WaitForExit(20000));
 			WaitForSaver(saver);
+			// One saver per screen, all sharing the one page and the volume kept before muting.
+			WaitFor(() => SaverWindows() == Screen.AllScreens.Length);
+			Assert.Single(Directory.GetFiles(Path.GetTempPath(), "*.tmp").Except(before));
 			Tool("xdotool", "keydown a sleep 0.1 keyup a mousedown 1 sleep 0.1 mouseup 1");
 			Thread.Sleep(1000);
 			Assert.False(saver.HasExited);
@@ -221,6 +248,23 @@ public class ProgramTests : IDisposable
 			Assert.False(File.Exists(page));
 		}
 		Assert.Equal(0x40004000, AudioMixerHelper.GetVolume());
+	}
+
+	[Fact]
+	public void SaverShowsAMovieAtASecureWebAddressAsItIs()
+	{
+		SettingsFile file = Settings();
+		Key(file, "File").Set("FileLocation", "https://www.example.com/movie.swf");
+		file.update();
+		string[] before = Directory.GetFiles(Path.GetTempPath(), "*.tmp");
+
+		using (Process saver = Start("/s"))
+		{
+			WaitForSaver(saver);
+			Assert.Contains(@"<param name=""movie"" value=""https://www.example.com/movie.swf"">", File.ReadAllText(MoviePage(before)));
+			Tool("xdotool", "keydown Escape sleep 0.1 keyup Escape");
+			Assert.True(saver.WaitForExit(10000));
+		}
 	}
 
 	[Fact]
