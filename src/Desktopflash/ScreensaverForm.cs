@@ -9,7 +9,7 @@ using Brarorio.Misc;
 namespace Desktopflash
 {
 	/// <summary>
-	/// Summary description for ScreeensaverForm.
+	/// Summary description for ScreensaverForm.
 	/// </summary>
 	public class ScreensaverForm : System.Windows.Forms.Form
 	{
@@ -504,8 +504,8 @@ namespace Desktopflash
 
 				myForm.Close();
 			}
-			foreach (ScreensaverForm savers in Savers)
-				savers.Close();
+			foreach (ScreensaverForm saver in Savers)
+				saver.Close();
 		}
 
 		private void CloseButton_Click(object sender, System.EventArgs e)
