@@ -292,7 +292,7 @@ namespace Desktopflash
 			ExternalBrowser = key.Get("ExternalBrowser", true);
 
 			key = key0.CreateSubKey("Preview");
-			ShowPreviewImage = key.Get("PreviewType", @"Movie") == @"Movie" ? false : true;
+			ShowPreviewImage = key.Get("PreviewType", @"Movie") != @"Movie";
 			PreviewImageLocation = key.Get("PreviewImage", "");
 		}
 
@@ -330,7 +330,7 @@ namespace Desktopflash
 				if (MouseHook == 0)
 				{
 					MouseHookProcedure = new HookProc(MouseHookProc);
-					MouseHook = SetWindowsHookEx(WH_MOUSE, MouseHookProcedure, (IntPtr)0, AppDomain.GetCurrentThreadId()); 
+					MouseHook = SetWindowsHookEx(WH_MOUSE, MouseHookProcedure, IntPtr.Zero, AppDomain.GetCurrentThreadId()); 
 
 					if(MouseHook == 0)
 					{
@@ -341,7 +341,7 @@ namespace Desktopflash
 				if (KeyboardHook == 0)
 				{
 					KeyboardHookProcedure = new HookProc(KeyboardHookProc);
-					KeyboardHook = SetWindowsHookEx(WH_KEYBOARD, KeyboardHookProcedure, (IntPtr)0, AppDomain.GetCurrentThreadId()); 
+					KeyboardHook = SetWindowsHookEx(WH_KEYBOARD, KeyboardHookProcedure, IntPtr.Zero, AppDomain.GetCurrentThreadId()); 
 
 					if(KeyboardHook == 0)
 					{
@@ -458,8 +458,7 @@ namespace Desktopflash
 			{
 				if(ParentHwnd != IntPtr.Zero)
 				{
-					Rectangle ParentRect;
-					ParentRect = new Rectangle();
+					Rectangle ParentRect = new Rectangle();
 					if (GetClientRect(ParentHwnd, ref ParentRect))
 					{
 						SetBounds(0, 0, ParentRect.Width, ParentRect.Height);
@@ -545,7 +544,6 @@ namespace Desktopflash
 				&& (url.Scheme == Uri.UriSchemeHttp || url.Scheme == Uri.UriSchemeHttps);
 		}
 
-		#region Windows Form Designer generated code
 		protected override void WndProc(ref Message m)
 		{
 			// When the preview host destroys this window, the process ends.
@@ -556,7 +554,6 @@ namespace Desktopflash
 
 			base.WndProc (ref m);
 		}
-		#endregion
 
 		private void Tick(object sender, System.EventArgs e)
 		{
