@@ -113,12 +113,10 @@ namespace Desktopflash
 							
 							customSettings.update();
 						
-							IntPtr hwnd;
-							hwnd = new IntPtr(0);
 							// Windows passes the preview window handle as the second argument in
 							// decimal. If it is missing, the exception is caught below and nothing
 							// is shown.
-							hwnd = new IntPtr((long)uint.Parse(args[1]));
+							IntPtr hwnd = new IntPtr(uint.Parse(args[1]));
 						
 							ScreensaverForm[] f = new ScreensaverForm[1];
 							f[0] = new ScreensaverForm(0, customSettings, hwnd, f);
