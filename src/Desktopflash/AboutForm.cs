@@ -57,12 +57,12 @@ namespace Desktopflash
 				_license.Text = LicenseManager.Instance.LicensedTo;
 		}
 
-		private void Button3Click(object sender, System.EventArgs e)
+		private void SecureOrderClick(object sender, System.EventArgs e)
 		{
 			Process.Start("http://www.vendor.example/desktopmotion/secure-order.php");
 		}
 
-		private void Button2Click(object sender, System.EventArgs e)
+		private void RegCodeClick(object sender, System.EventArgs e)
 		{
 			EnterRegCodeForm form = new EnterRegCodeForm();
 
@@ -73,7 +73,7 @@ namespace Desktopflash
 			CheckEval();
 		}
 
-		private void Button1Click(object sender, System.EventArgs e)
+		private void OkClick(object sender, System.EventArgs e)
 		{
 			this.Close();
 		}
@@ -122,7 +122,7 @@ namespace Desktopflash
 			this.button1.Text = "OK";
 			this.button1.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
 			this.button1.UseVisualStyleBackColor = true;
-			this.button1.Click += new System.EventHandler(this.Button1Click);
+			this.button1.Click += new System.EventHandler(this.OkClick);
 			// 
 			// label1
 			// 
@@ -144,7 +144,7 @@ namespace Desktopflash
 			this._regCode.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
 			this._regCode.UseVisualStyleBackColor = true;
 			this._regCode.Visible = false;
-			this._regCode.Click += new System.EventHandler(this.Button2Click);
+			this._regCode.Click += new System.EventHandler(this.RegCodeClick);
 			// 
 			// _secureOrder
 			// 
@@ -157,7 +157,7 @@ namespace Desktopflash
 			this._secureOrder.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
 			this._secureOrder.UseVisualStyleBackColor = true;
 			this._secureOrder.Visible = false;
-			this._secureOrder.Click += new System.EventHandler(this.Button3Click);
+			this._secureOrder.Click += new System.EventHandler(this.SecureOrderClick);
 			// 
 			// label4
 			// 
